@@ -334,12 +334,6 @@ namespace SineWaveCalculator
 
             double value = (sender as Slider).Value;
 
-            // Like A and B, a slider value of exactly 0 is stored as 0.1.
-            if (value == 0)
-            {
-                value = 0.1;
-            }
-
             MySineWave.C = value;
             UpdateView();
 
@@ -354,11 +348,6 @@ namespace SineWaveCalculator
             Locked = true;
 
             double value = (sender as Slider).Value;
-
-            if (value == 0)
-            {
-                value = 0.1;
-            }
 
             MySineWave.D = value;
             UpdateView();
