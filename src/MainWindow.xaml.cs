@@ -223,10 +223,12 @@ namespace SineWaveCalculator
             Locked = true;
 
             var TextBoxName = (sender as TextBox).Name;
+            var TypedText = (sender as TextBox).Text;
+            var CaretIndex = (sender as TextBox).CaretIndex;
 
-            // Text that does not parse leaves MySineWave unchanged, but UpdateView still runs and
-            // rewrites all four boxes from it.
-            if (double.TryParse((sender as TextBox).Text, out var result))
+            // Text that does not parse leaves MySineWave unchanged; UpdateView rewrites all four
+            // boxes from it, and the typed text is put back below.
+            if (double.TryParse(TypedText, out var result))
             {
                 switch (TextBoxName)
                 {
@@ -246,6 +248,10 @@ namespace SineWaveCalculator
             }
 
             UpdateView();
+
+            // Partial input such as "-" or "1." must stay in the box, or it could never be typed.
+            (sender as TextBox).Text = TypedText;
+            (sender as TextBox).CaretIndex = CaretIndex;
 
             Locked = false;
         }
