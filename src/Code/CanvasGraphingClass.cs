@@ -182,10 +182,10 @@ namespace SineWaveCalculator.Code
                 DrawAxis_Y();
 
             if (GraphSettings.X_Axis_Numbers_Show)
-                DrawAxix_X_Numbers();
+                DrawAxis_X_Numbers();
 
             if (GraphSettings.Y_Axis_Numbers_Show)
-                DrawAxix_Y_Numbers();
+                DrawAxis_Y_Numbers();
         }
 
         public void DrawGrid()
@@ -227,7 +227,7 @@ namespace SineWaveCalculator.Code
             MyCanvasBackground.Children.Add(line);
         }
 
-        public void DrawAxix_X_Numbers()
+        public void DrawAxis_X_Numbers()
         {
             double X_Zero = MyGraphModel.X_Zero;
             double Y_Zero = MyGraphModel.Y_Zero + 1;
@@ -282,7 +282,7 @@ namespace SineWaveCalculator.Code
             MyCanvasBackground.Children.Add(line);
         }
 
-        public void DrawAxix_Y_Numbers()
+        public void DrawAxis_Y_Numbers()
         {
             // Y labels sit 8 px left of the y axis, then further left by length so they end near
             // the axis.
