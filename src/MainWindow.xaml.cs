@@ -77,8 +77,7 @@ namespace SineWaveCalculator
         private void DrawSine()
         {
             // Call the DrawSine function with the default point color
-            var Brush = new SolidColorBrush(GraphSettings.DefaultPointColor);
-            DrawSine(Brush);
+            DrawSine(new SolidColorBrush(GraphSettings.DefaultPointColor));
         }
 
         /// <summary>
@@ -155,15 +154,10 @@ namespace SineWaveCalculator
 
             try
             {
-                var sA = A_TextBox.Text;
-                var sB = B_TextBox.Text;
-                var sC = C_TextBox.Text;
-                var sD = D_TextBox.Text;
-
-                var A = double.Parse(sA);
-                var B = double.Parse(sB);
-                var C = double.Parse(sC);
-                var D = double.Parse(sD);
+                var A = double.Parse(A_TextBox.Text);
+                var B = double.Parse(B_TextBox.Text);
+                var C = double.Parse(C_TextBox.Text);
+                var D = double.Parse(D_TextBox.Text);
 
                 SetProperties(A, B, C, D);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -327,7 +328,7 @@ namespace SineWaveCalculator.Code
             }
         }
 
-        public void DrawBackgroundAndDefaultWave(System.Collections.Generic.List<System.Windows.Point> points)
+        public void DrawBackgroundAndDefaultWave(List<Point> points)
         {
             // DrawBackground clears as well, so this clear is repeated.
             ClearBackground();
